@@ -18,8 +18,8 @@ private float RotationValue;
 //Main cyclist update				
 //summary
   public void Update () {
- // The lean sums steer angles frame by frame and is applied a frame late.
+ // The lean follows the steer angle and is applied a frame late.
  transform.localRotation = Quaternion.Euler(0,0,RotationValue);
-RotationValue += FrontWheelCollider.steerAngle;
+RotationValue = FrontWheelCollider.steerAngle;
 }
 }

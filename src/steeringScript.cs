@@ -19,9 +19,9 @@ public class steeringScript : MonoBehaviour
     if (steerAngleRange < 15 && steerAngleRange > -15) {
     frontLeftWheel.steerAngle = steerAngleRange;
     }
-    else if (steerAngleRange > 15) {
+    else if (steerAngleRange >= 15) {
     	frontLeftWheel.steerAngle = 15;}
-    else if (steerAngleRange < -15) {
+    else if (steerAngleRange <= -15) {
         frontLeftWheel.steerAngle = -15;}
     else { 
      frontLeftWheel.steerAngle = 0;}
