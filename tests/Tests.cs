@@ -17,7 +17,7 @@ public class Tests {
 	}
 
 	[Fact]
-	public void Rider_leans_by_steer_angle_a_frame_late() {
+	public void Rider_leans_by_steer_angle_and_holds_it() {
 		var rider = Make<CyclistBank>();
 		rider.FrontWheelCollider = Make<WheelCollider>();
 		rider.FrontWheelCollider.steerAngle = 10;
