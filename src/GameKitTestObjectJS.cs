@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -84,7 +85,7 @@ public class GameKitTestObjectJS : MonoBehaviour {
 						Vector3 touchPoint = new Vector3( t.position.x, t.position.y, 10 );
 						Vector3 fixedTouch = Camera.main.ScreenToWorldPoint( touchPoint );
 						// Sent as "x,y"; touchMovedToLocation splits on that comma.
-						string touchData = fixedTouch.x + "," + fixedTouch.y;
+						string touchData = FormattableString.Invariant( $"{fixedTouch.x},{fixedTouch.y}" );
 						GameKitBinding.sendData( "GameKitTestObject", "touchMovedToLocation", touchData, false );
 					}
 				}
@@ -101,8 +102,8 @@ public class GameKitTestObjectJS : MonoBehaviour {
 		string[] points = param.Split(","[0]);
 		// Anything that does not split into exactly two parts is ignored.
 		if( points.Length == 2 ) {
-			float x = float.Parse(points[0]);
-			float y = float.Parse(points[1]);
+			float x = float.Parse(points[0], CultureInfo.InvariantCulture);
+			float y = float.Parse(points[1], CultureInfo.InvariantCulture);
 			Vector3 newPoint = new Vector3(x, y, 0);
 			someTransform.position = newPoint;
 		}
