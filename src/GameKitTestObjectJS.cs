@@ -99,13 +99,12 @@ public class GameKitTestObjectJS : MonoBehaviour {
 	}
 
 	public void touchMovedToLocation( string param ) {
-		string[] points = param.Split(","[0]);
+		string[] points = param.Split(',');
 		// Anything that does not split into exactly two parts is ignored.
 		if( points.Length == 2 ) {
 			float x = float.Parse(points[0], CultureInfo.InvariantCulture);
 			float y = float.Parse(points[1], CultureInfo.InvariantCulture);
-			Vector3 newPoint = new Vector3(x, y, 0);
-			someTransform.position = newPoint;
+			someTransform.position = new Vector3(x, y, 0);
 		}
 	}
 }
